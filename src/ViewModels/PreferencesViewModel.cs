@@ -141,8 +141,8 @@ namespace Luminar.DAM.PreferencesDialog.ViewModels
 
         private void ApplyCommandExecute(Window window)
         {
-            // Throws if no frequency is selected, since SelectedBackupFrequency can be null.
-            _settings.BackupFrequency = SelectedBackupFrequency.BackupFrequencyType;            
+            // With no frequency selected, the stored one is kept.
+            _settings.BackupFrequency = SelectedBackupFrequency?.BackupFrequencyType ?? _settings.BackupFrequency;            
             _settings.MaxCacheBackupsSizeInBytes = MaxBackupSizeBytes;
 
             // Equal values mean the user changed the choice, because the stored flag is the

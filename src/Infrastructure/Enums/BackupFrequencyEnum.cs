@@ -1,0 +1,10 @@
+namespace Luminar.DAM.Infrastructure.Enums
+{
+    public enum BackupFrequencyEnum
+    {
+        Never,
+        Daily,
+        Weekly,
+        Monthly
+    }
+}
