@@ -1,6 +1,6 @@
 namespace Luminar.DAM.PreferencesDialog.DataModels
 {
-    using Inftas = Luminar.DAM.Infrastructure.Enums;
+    using Luminar.DAM.Infrastructure.Enums;
     using Luminar.DAM.Infrastructure.Helpers;
 
     /// <summary>
@@ -12,11 +12,11 @@ namespace Luminar.DAM.PreferencesDialog.DataModels
 
         public string Title { get; }
         public string Description { get; }
-        public Inftas.BackupFrequencyEnum BackupFrequencyType { get; }
+        public BackupFrequencyEnum BackupFrequencyType { get; }
 
         #endregion Public Properties
 
-        public BackupFrequencyDataModel(Inftas.BackupFrequencyEnum backupFrequencyType)
+        public BackupFrequencyDataModel(BackupFrequencyEnum backupFrequencyType)
         {
             BackupFrequencyType = backupFrequencyType;
             // Text is looked up once at construction; properties are read-only.

@@ -13,7 +13,7 @@ namespace Luminar.DAM.PreferencesDialog.ViewModels
     using System.Windows;
     using DataModels;
     using Luminar.DAM.Core.Settings;
-    using Inftas = Luminar.DAM.Infrastructure.Enums;
+    using Luminar.DAM.Infrastructure.Enums;
 
     public class PreferencesViewModel : ObservableItem
     {
@@ -129,7 +129,7 @@ namespace Luminar.DAM.PreferencesDialog.ViewModels
         private static ObservableCollection<BackupFrequencyDataModel> GetBackupFrequencyTypes()
         {
             return new ObservableCollection<BackupFrequencyDataModel>(
-                        EnumHelper<Inftas.BackupFrequencyEnum>.GetValues().Select(x => new BackupFrequencyDataModel(x)));
+                        EnumHelper<BackupFrequencyEnum>.GetValues().Select(x => new BackupFrequencyDataModel(x)));
         }
 
         #region Private Methods
