@@ -48,7 +48,7 @@ namespace Luminar.DAM.PreferencesDialog.ViewModels
         #endregion Private Fields
 
         private readonly IDAMSettings _settings;
-        #region Public Fields
+        #region Public Properties
 
         public long MaxBackupSizeBytes
         {
@@ -98,7 +98,7 @@ namespace Luminar.DAM.PreferencesDialog.ViewModels
             }
         }
 
-        #endregion Public Fields
+        #endregion Public Properties
 
         #region Public Commands
 
